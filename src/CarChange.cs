@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class CarChange : MonoBehaviour
+{
+public static bool selectScreen;
+}

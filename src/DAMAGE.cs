@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class DAMAGE : MonoBehaviour
+{
+public static int DAMAGES;
+}

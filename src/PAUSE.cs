@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PAUSE : MonoBehaviour
+{
+public static bool PAUSES;
+}

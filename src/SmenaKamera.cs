@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class SmenaKamera : MonoBehaviour
+{
+public static int VIEW;
+}

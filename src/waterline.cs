@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class waterline : MonoBehaviour
+{
+public static int SHOW_WATER_LEVEl;
+}
