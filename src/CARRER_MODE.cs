@@ -541,9 +541,9 @@ public class CARRER_MODE : MonoBehaviour {
 										Application.LoadLevel("Career");   
 									}						
 								}
-								// This branch and the one below are chosen by Career.CARRER_MODE,
-								// not by Career2 or Career3. Their keys are CARRER2 and CARRER3.
-								if(Career.CARRER_MODE == 2){
+								// This branch and the one below are chosen by Career2.CARRER_MODE
+								// and Career3.CARRER_MODE. Their keys are CARRER2 and CARRER3.
+								if(Career2.CARRER_MODE == 2){
 									if(PlayerPrefs.GetInt("CARRER2") == 0 & GET_MONEY == 0){
 										GET_MONEY = 1;
 										PlayerPrefs.SetInt("MONEY", (PlayerPrefs.GetInt("MONEY")+3500));
@@ -650,7 +650,7 @@ public class CARRER_MODE : MonoBehaviour {
 										Application.LoadLevel("Career");   
 									}						
 								}
-								if(Career.CARRER_MODE == 3){
+								if(Career3.CARRER_MODE == 3){
 									if(PlayerPrefs.GetInt("CARRER3") == 0 & GET_MONEY == 0){
 										GET_MONEY = 1;
 										PlayerPrefs.SetInt("MONEY", (PlayerPrefs.GetInt("MONEY")+5000));
@@ -826,7 +826,7 @@ public class CARRER_MODE : MonoBehaviour {
 		}
 		// Counts the race clock down once per frame while the race runs and is not paused or on
 		// the car select screen. It sets TIME_OUT when the clock reaches the last second.
-		if(CarChange.selectScreen == false  & CheckFinish.FINISH_LINE == 0 & PAUSE.PAUSES == false & Career.CARRER_MODE > 0 || Career2.CARRER_MODE > 0 || Career3.CARRER_MODE > 0){
+		if(CarChange.selectScreen == false  & CheckFinish.FINISH_LINE == 0 & PAUSE.PAUSES == false & (Career.CARRER_MODE > 0 || Career2.CARRER_MODE > 0 || Career3.CARRER_MODE > 0)){
 			// Borrows a minute when fewer than one second is left. For example 2:00.6 becomes
 			// 1:59.0. The seconds part stays in the range 0 to 59.
 			if(second < 1 & minute > 0){
