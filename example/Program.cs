@@ -52,6 +52,7 @@ CarControllerV2.Speed = 60;
 scene = new Scene(3);
 TAKSIST taxi = scene.Taxi();
 park_check1 pickUp = scene.Add<park_check1>();
+scene.Add<park_check2>();
 scene.Start();
 scene.Enter(pickUp);
 int bars = 0;
