@@ -96,7 +96,7 @@ namespace UnityEngine
 		/// <summary>The ray starts at the screen point; Physics.Raycast tests it against each collider's place on the screen.</summary>
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(position, new Vector3(0, 0, 1));
+			return new Ray { origin = position };
 		}
 	}
 
@@ -109,13 +109,6 @@ namespace UnityEngine
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
-
-		public Ray(Vector3 origin, Vector3 direction)
-		{
-			this.origin = origin;
-			this.direction = direction;
-		}
 	}
 
 	public struct RaycastHit
