@@ -407,7 +407,7 @@ public class CARRER_MODE : MonoBehaviour {
 	/// </summary>
 	void Update () {
 		if(CheckFinish.FINISH_LINE == 1){
-			if(TIME_OUT ==0 & Career.CARRER_MODE >0 || Career2.CARRER_MODE > 0 || Career3.CARRER_MODE > 0){
+			if(TIME_OUT ==0 & (Career.CARRER_MODE >0 || Career2.CARRER_MODE > 0 || Career3.CARRER_MODE > 0)){
 				// Hides the mobile controls and the clock and switches the camera view. The
 				// canControls and VIEW values are set on every frame while the result screen is
 				// shown.

@@ -124,7 +124,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void ClockHoldsInCareerTwoWhilePausedOrFinished()
+	public void ClockHoldsInCareerTwoWhilePausedOrFinishedAndAFinishAfterTimeOutWinsNothing()
 	{
 		Scene scene = new Scene(1);
 		CARRER_MODE race = StartRace(scene, 2, 1);
@@ -132,9 +132,11 @@ public class JobTests
 		scene.Frame(0.5f);
 		Assert.Equal(1f, race.second);
 		PAUSE.PAUSES = false;
+		CARRER_MODE.TIME_OUT = 1;
 		CheckFinish.FINISH_LINE = 1;
 		scene.Frame(0.5f);
 		Assert.Equal(1f, race.second);
+		Assert.False(race.win_img.activeSelf);
 	}
 
 	[Theory]
