@@ -1,5 +1,6 @@
 // The start: runs each job's scripts as the engine would and prints what they show and store.
-// Arguments: career mode, race and LANGUAGE of the won race (1 1 0 when absent).
+// Arguments: career mode, race and LANGUAGE of the won race (1 1 0 when absent); the race is the
+// next one to unlock, so its saved progress step is one below it.
 using System;
 using UnityEngine;
 
@@ -7,6 +8,7 @@ int mode = args.Length > 0 ? int.Parse(args[0]) : 1;
 int raceNumber = args.Length > 1 ? int.Parse(args[1]) : 1;
 PlayerPrefs.SetInt("LANGUAGE", args.Length > 2 ? int.Parse(args[2]) : 0);
 string key = mode == 1 ? "CARRER" : "CARRER" + mode;
+PlayerPrefs.SetInt(key, raceNumber - 1);
 
 Console.WriteLine($"-- a career race won: mode {mode}, race {raceNumber}, LANGUAGE {PlayerPrefs.GetInt("LANGUAGE")}");
 Scene.ChooseCareer(mode, raceNumber);

@@ -7,7 +7,7 @@ using UnityEngine;
 public class CARRER_MODE : MonoBehaviour {
 	public GameObject RELOAD;
 	/// <summary>
-	/// Stays 1 after the first payout, so a win is paid at most once for each scene load.
+	/// Stays 1 once a win_ok click is handled, so a win is paid at most once for each scene load.
 	/// </summary>
 	private int GET_MONEY;
 	public GameObject RACE1;
@@ -433,8 +433,14 @@ public class CARRER_MODE : MonoBehaviour {
 								// does not stop this frame's code.
 								if(Career.CARRER_MODE == 1){
 									// The prize and the unlock step come from the saved progress
-									// value, not from the race that was just driven. For example,
-									// with CARRER at 3 any win adds 1500 and sets CARRER to 4.
+									// value, and only the next race to unlock earns them. For
+									// example, with CARRER at 3 a win of race 4 adds 1500 and sets
+									// CARRER to 4. Any other race, such as a replay or one after
+									// all 17 are won, pays nothing and goes back to "Career".
+									if(Career.CARRER_RACE != PlayerPrefs.GetInt("CARRER")+1 & GET_MONEY == 0){
+										GET_MONEY = 1;
+										Application.LoadLevel("Career");
+									}
 									if(PlayerPrefs.GetInt("CARRER") == 0 & GET_MONEY == 0){
 										GET_MONEY = 1;
 										PlayerPrefs.SetInt("MONEY", (PlayerPrefs.GetInt("MONEY")+500));
@@ -544,6 +550,10 @@ public class CARRER_MODE : MonoBehaviour {
 								// This branch and the one below are chosen by Career2.CARRER_MODE
 								// and Career3.CARRER_MODE. Their keys are CARRER2 and CARRER3.
 								if(Career2.CARRER_MODE == 2){
+									if(Career2.CARRER_RACE != PlayerPrefs.GetInt("CARRER2")+1 & GET_MONEY == 0){
+										GET_MONEY = 1;
+										Application.LoadLevel("Career");
+									}
 									if(PlayerPrefs.GetInt("CARRER2") == 0 & GET_MONEY == 0){
 										GET_MONEY = 1;
 										PlayerPrefs.SetInt("MONEY", (PlayerPrefs.GetInt("MONEY")+3500));
@@ -651,6 +661,10 @@ public class CARRER_MODE : MonoBehaviour {
 									}						
 								}
 								if(Career3.CARRER_MODE == 3){
+									if(Career3.CARRER_RACE != PlayerPrefs.GetInt("CARRER3")+1 & GET_MONEY == 0){
+										GET_MONEY = 1;
+										Application.LoadLevel("Career");
+									}
 									if(PlayerPrefs.GetInt("CARRER3") == 0 & GET_MONEY == 0){
 										GET_MONEY = 1;
 										PlayerPrefs.SetInt("MONEY", (PlayerPrefs.GetInt("MONEY")+5000));

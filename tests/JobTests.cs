@@ -148,7 +148,7 @@ public class JobTests
 		PlayerPrefs.SetInt(key, step);
 		PlayerPrefs.SetInt("MONEY", 100);
 		Scene scene = new Scene(1);
-		CARRER_MODE race = StartRace(scene, mode, 1);
+		CARRER_MODE race = StartRace(scene, mode, step + 1);
 		CheckFinish finish = scene.Add<CheckFinish>();
 		scene.Enter(finish);
 		scene.Frame();
@@ -161,6 +161,23 @@ public class JobTests
 		scene.Click(race.win_ok);
 		Assert.Equal(100 + prize, PlayerPrefs.GetInt("MONEY"));
 		Assert.Equal(step + 1, PlayerPrefs.GetInt(key));
+	}
+
+	[Theory]
+	[InlineData(1, "CARRER", 17, 17)]
+	[InlineData(2, "CARRER2", 5, 3)]
+	[InlineData(3, "CARRER3", 0, 2)]
+	public void FinishOfAnyButTheNextRaceToUnlockPaysNothingAndLoadsCareer(int mode, string key, int step, int number)
+	{
+		PlayerPrefs.SetInt(key, step);
+		Scene scene = new Scene(1);
+		CARRER_MODE race = StartRace(scene, mode, number);
+		CheckFinish.FINISH_LINE = 1;
+		scene.Frame();
+		scene.Click(race.win_ok);
+		Assert.Equal(0, PlayerPrefs.GetInt("MONEY"));
+		Assert.Equal(step, PlayerPrefs.GetInt(key));
+		Assert.Equal("Career", Application.requestedLevel);
 	}
 
 	[Theory]
