@@ -34,7 +34,7 @@ public class TAKSIST : MonoBehaviour
 			if(PlayerPrefs.GetInt("LANGUAGE")==0){GUI.skin = main;}
             if(PlayerPrefs.GetInt("LANGUAGE")==1){GUI.skin = main_rus;}
 
-			GUI.Box (new Rect (0,0,Screen.width,Screen.height),"",(GUIStyle)"Box");
+			GUI.Box (new Rect (0,0,Screen.width,Screen.height),"","Box");
 		}
 	}
 	
