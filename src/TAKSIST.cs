@@ -15,7 +15,7 @@ public class TAKSIST : MonoBehaviour
 	public static int HH;
 	public GameObject camera;
 	public static int TAKIST_MODES;
-	private int jj;
+	private int DANGER_ROLL;
 	public GameObject DANGER1;
 	public GameObject DANGER2;
 	public GameObject DANGER3;
@@ -69,10 +69,10 @@ public class TAKSIST : MonoBehaviour
 			CarControllerV2.Speed>38
 			&DANGER_LEVEl<3)
 		{
-			// The upper bound is exclusive, so jj is 0 to 39. A raise happens with a 1 in 40
-			// chance on each qualifying frame, so the rate depends on frame rate.
-			jj=Random.Range(0,40);
-            if(jj==1)
+			// The upper bound is exclusive, so DANGER_ROLL is 0 to 39. A raise happens with a 1 in
+			// 40 chance on each qualifying frame, so the rate depends on frame rate.
+			DANGER_ROLL=Random.Range(0,40);
+            if(DANGER_ROLL==1)
 		    {
 				DANGER_LEVEl=DANGER_LEVEl+1;
                     if(DANGER_LEVEl==3)
@@ -98,7 +98,7 @@ public class TAKSIST : MonoBehaviour
 						DANGER2.SetActive(true);
 						DANGER3.SetActive(true);
 					}
-                jj=0;
+                DANGER_ROLL=0;
 		    }
 		}
 
